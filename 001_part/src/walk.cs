@@ -44,7 +44,7 @@ public class walk : MonoBehaviour
     {
         this.text = Application.systemLanguage.ToString();
         // Any Chinese system language selects the _CH indicator textures. The same test is
-        // repeated in start_stop and Stop_Sound.
+        // repeated in Play_Sound and Stop_Sound.
         if (this.text.Equals("Chinese") || this.text == "ChineseSimplified" || this.text == "ChineseTraditional")
         {
             this.mat.mainTexture = this.red_CH;
@@ -64,18 +64,7 @@ public class walk : MonoBehaviour
             this.can_call = true;
             if (!this.aiwen)
             {
-                if (this.text.Equals("Chinese") || this.text == "ChineseSimplified" || this.text == "ChineseTraditional")
-                {
-                    this.mat.mainTexture = this.green_CH;
-                }
-                else
-                {
-                    this.mat.mainTexture = this.green;
-                }
-
-                this.aiwen = true;
-                this.GetComponent<AudioSource>().clip = this.sound;
-                this.GetComponent<AudioSource>().Play();
+                this.Play_Sound();
             }
             else
             {
@@ -84,6 +73,22 @@ public class walk : MonoBehaviour
 
             this.Invoke("can_call_false", (float)2);
         }
+    }
+
+    public virtual void Play_Sound()
+    {
+        if (this.text.Equals("Chinese") || this.text == "ChineseSimplified" || this.text == "ChineseTraditional")
+        {
+            this.mat.mainTexture = this.green_CH;
+        }
+        else
+        {
+            this.mat.mainTexture = this.green;
+        }
+
+        this.aiwen = true;
+        this.GetComponent<AudioSource>().clip = this.sound;
+        this.GetComponent<AudioSource>().Play();
     }
 
     public virtual void Stop_Sound()

@@ -51,4 +51,13 @@ public class waypoint : MonoBehaviour
             }
         }
     }
+    // GirlAnim's messages: she walks her path only between En_Walk and Di_Walk.
+    public void En_Walk()
+    {
+        enabled = true;
+    }
+    public void Di_Walk()
+    {
+        enabled = false;
+    }
 }

@@ -247,7 +247,9 @@ public class GirlAnim : MonoBehaviour
 		anim.SetInteger("Typing", 1);
 		yield return new WaitForSeconds(2f);
 		anim.SetInteger("Typing", 2);
+		write.SendMessage("T_En");
 		yield return new WaitForSeconds(40f);
+		write.SendMessage("T_Di");
 		bedchair.SendMessage("Bed_ChairBackward");
 		anim.SetInteger("Typing", 3);
 		yield return new WaitForSeconds(0.5f);
