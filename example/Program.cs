@@ -92,27 +92,27 @@ public static class Scenes
             Game();
     }
 
-    static GameObject Make(string name, GameObject parent, float x, float y, float z, float size = 0, bool sound = false)
+    static GameObject Make(string name, GameObject parent, float x, float y, float z, bool sound = false)
     {
         GameObject g = new GameObject(name);
         g.transform.SetParent(parent?.transform);
         g.transform.position = new Vector3(x, y, z);
-        if (size > 0) g.AddComponent<Collider>().size = new Vector3(size, size, size);
         if (sound) g.AddComponent<AudioSource>();
         return g;
     }
 
     static GameObject Zone(string name, string tag, float x, float z)
     {
-        GameObject g = Make(name, null, x, 0, z, 2);
+        GameObject g = Make(name, null, x, 0, z);
         g.tag = tag;
-        g.GetComponent<Collider>().isTrigger = true;
+        Collider box = g.AddComponent<Collider>();
+        (box.size, box.isTrigger) = (new Vector3(2, 2, 2), true);
         return g;
     }
 
     static void Game()
     {
-        GameObject banda = Make("banda", null, 0, 0, 0, 0, true);
+        GameObject banda = Make("banda", null, 0, 0, 0, true);
         banda.tag = "Player";
         banda.AddComponent<Collider>().size = new Vector3(0.5f, 2, 0.5f);
         walk player = banda.AddComponent<walk>();
@@ -136,7 +136,7 @@ public static class Scenes
         (gaze.sprate1, gaze.sprate2, gaze.sprate3, gaze.sprate1_ch, gaze.sprate2_ch, gaze.sprate3_ch) = (prompts[0], prompts[1], prompts[2], prompts[3], prompts[4], prompts[5]);
         Make("Paon", banda, 0, 1.2f, 0).AddComponent<Collider>().size = new Vector3(0.4f, 0.1f, 0.4f);
 
-        GameObject doorD = Make("DoorD", null, 0, 1, -6, 0, true), door2 = Make("Door2", null, 6, 1, 0, 0, true), door3 = Make("Door3", null, -6, 1, 0, 0, true);
+        GameObject doorD = Make("DoorD", null, 0, 1, -6, true), door2 = Make("Door2", null, 6, 1, 0, true), door3 = Make("Door3", null, -6, 1, 0, true);
         doorD.AddComponent<door_move>();
         door3.AddComponent<door_move>();
         door2.AddComponent<door_move2>();
@@ -145,14 +145,14 @@ public static class Scenes
             d.AddComponent<Collider>().size = new Vector3(1.2f, 2.5f, 1.2f);
             d.transform.localEulerAngles = new Vector3(0, 180, 0);
         }
-        Make("Sound Trigger 1", null, 0, 1, -7, 0, true).AddComponent<sound_trigger>();
-        Make("Sound Trigger 2", null, 7, 1, 0, 0, true).AddComponent<sound_trigger>();
+        Make("Sound Trigger 1", null, 0, 1, -7, true).AddComponent<sound_trigger>();
+        Make("Sound Trigger 2", null, 7, 1, 0, true).AddComponent<sound_trigger>();
         Zone("zone D", "Untagged", 0, -3).AddComponent<SendMess>().door = doorD;
         Zone("zone 2", "Untagged", 3, 0).AddComponent<SendMess1>().door = door2;
         Zone("zone 3", "Untagged", -3, 0).AddComponent<SendMess2>().door = door3;
         Zone("zone 4", "Untagged", 0, 3).AddComponent<SendMess4>().door = door2;
 
-        GameObject girl = Make("girl", null, 8, 0, 8, 0, true);
+        GameObject girl = Make("girl", null, 8, 0, 8, true);
         girl.AddComponent<Collider>().size = new Vector3(0.5f, 1.8f, 0.5f);
         GirlAnim her = girl.AddComponent<GirlAnim>();
         waypoint mover = girl.AddComponent<waypoint>();
@@ -177,13 +177,13 @@ public static class Scenes
         her.chair.AddComponent<Move>();
         her.bedchair = Make("bedchair", null, 1.32f, 0, -0.5f);
         her.bedchair.AddComponent<bed_chair>();
-        her.think = Make("think", null, -14, 1, -12, 0, true);
+        her.think = Make("think", null, -14, 1, -12, true);
         her.think.AddComponent<Think>();
-        her.write = Make("write", null, 1.32f, 1, 0.8f, 0, true);
+        her.write = Make("write", null, 1.32f, 1, 0.8f, true);
         her.write.AddComponent<Type>();
-        her.pillow = Make("pillow", null, 1.5f, 0.5f, -1.5f, 0, true);
+        her.pillow = Make("pillow", null, 1.5f, 0.5f, -1.5f, true);
         her.pillow.AddComponent<tom>();
-        GameObject tv = Make("tom", null, -8, 1, 28, 0, true);
+        GameObject tv = Make("tom", null, -8, 1, 28, true);
         tv.AddComponent<tom>();
         tv.GetComponent<AudioSource>().Play();
         (pause.girl, pause.tom) = (girl, tv);
@@ -194,7 +194,8 @@ public static class Scenes
         height_factor body = Make("body", null, 0, -0.75f, 0).AddComponent<height_factor>();
         (body.banda, body.cameras) = (banda, cam);
         Make("intro", null, 0, 0, 0).AddComponent<AutoDestroy>().time = 3;
-        Make("fade", null, 0, 0, 0).AddComponent<GUITexture>().color = new Color(1, 1, 1, 1);
-        GameObject.Find("fade").AddComponent<FadeOutTex>();
+        GameObject fade = Make("fade", null, 0, 0, 0);
+        fade.AddComponent<GUITexture>().color = new Color(1, 1, 1, 1);
+        fade.AddComponent<FadeOutTex>();
     }
 }
