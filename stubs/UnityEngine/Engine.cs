@@ -209,8 +209,8 @@ namespace UnityEngine
                 g.transform.SetParent(null);
                 events.Add("Destroy " + g.name);
             }
+            if (doomed.Count > 0) routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
             doomed.Clear();
-            routines.RemoveAll(r => !objects.Contains(r.owner.gameObject));
             Input.up.Clear();
         }
 
