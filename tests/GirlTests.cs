@@ -70,6 +70,17 @@ public class GirlTests : SceneTest
     }
 
     [Fact]
+    public void Near_for_30_s_she_plays_the_take_clip_out()
+    {
+        Run(13.2f);
+        Vector3 girl = At("girl");
+        Place("banda", girl.x + 1, girl.z);
+        Run(31);
+        Assert.True(Playing("girl"));
+        Assert.Same(Get<GirlAnim>("girl").take, Get<AudioSource>("girl").clip);
+    }
+
+    [Fact]
     public void J9_the_switcher_picks_manual_mode_so_the_girl_cues_banda()
     {
         Run(11.2f);

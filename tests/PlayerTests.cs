@@ -108,12 +108,14 @@ public class PlayerTests : SceneTest
         Assert.True(Playing(door));
     }
 
-    [Fact]
-    public void Looking_away_hides_the_prompt_and_restarts_the_gaze()
+    [Theory]
+    [InlineData(90)]
+    [InlineData(45)]
+    public void Looking_away_or_at_nothing_hides_the_prompt_and_restarts_the_gaze(float away)
     {
         Look(180, 0);
         Run(0.8f);
-        Look(90, 0);
+        Look(away, 0);
         Run(0.1f);
         Assert.False(Find("sprate1").activeSelf);
         Look(180, 0);

@@ -32,7 +32,7 @@ public class camera_cast : MonoBehaviour
         Debug.DrawRay(transform.position, this.gameObject.transform.TransformDirection(Vector3.forward) * 100, Color.green); //Lets us see the ray in the screen view
         Physics.Raycast(transform.position, this.gameObject.transform.TransformDirection(Vector3.forward), out Hit, 100);
 
-        // Only acts when the ray hit something. The name checks below decide the target.
+        // The name checks below decide the target.
         if (Hit.transform != null)
         {
             if (Hit.collider.gameObject.name.Equals("Paon"))
@@ -138,6 +138,17 @@ public class camera_cast : MonoBehaviour
 
                 tame3 = 0;
             }
+        }
+        else
+        {
+            // Nothing hit is looking away from every target: the prompts hide and the timers reset.
+            tame = tame1 = tame2 = tame3 = 0;
+            sprate1.SetActive(false);
+            sprate2.SetActive(false);
+            sprate3.SetActive(false);
+            sprate1_ch.SetActive(false);
+            sprate2_ch.SetActive(false);
+            sprate3_ch.SetActive(false);
         }
     }
     /// <summary>

@@ -77,8 +77,12 @@ public class GirlAnim : MonoBehaviour
 		// flipping between greeting and walking at the edge.
 		if (!(num >= 1.1f))
 		{
-			GetComponent<AudioSource>().clip = walk;
-			GetComponent<AudioSource>().Stop();
+			// The walk clip stops while she stands; the take clip plays out.
+			if (GetComponent<AudioSource>().clip != take)
+			{
+				GetComponent<AudioSource>().clip = walk;
+				GetComponent<AudioSource>().Stop();
+			}
 			if (en_hello)
 			{
 				tame1 += Time.deltaTime;
