@@ -26,7 +26,7 @@ public class Move : MonoBehaviour
         if (this.en_chair)
         {
             this.tame = this.tame + Time.deltaTime;
-            this.transform.Translate(-Time.deltaTime / 7, (float)0, (float)0);
+            this.transform.Translate(-Time.deltaTime / 7, 0, 0);
             // tame is never reset, so after the first 0.8 seconds any later En_Move moves the
             // chair for a single frame. At 1/7 unit per second the first slide covers about 0.11
             // units.

@@ -31,8 +31,8 @@ public class PauseAuto : MonoBehaviour
 
     public PauseAuto()
     {
-        this.native_width = (float)1280;
-        this.native_height = (float)800;
+        this.native_width = 1280;
+        this.native_height = 800;
     }
 
     public virtual void OnGUI()
@@ -41,11 +41,11 @@ public class PauseAuto : MonoBehaviour
         // other aspect ratios stretch it.
         float num = Screen.width / this.native_width;
         float num0 = Screen.height / this.native_height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3((float)0, (float)0, (float)0), Quaternion.identity, new Vector3(num, num0, (float)1));
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num0, 1));
         if (this.isgp)
         {
             // The texture is centred on 640,400, the middle of the 1280x800 layout.
-            GUI.DrawTexture(new Rect((float)(640 - this.gp_tex.width / 2), (float)(400 - this.gp_tex.height / 2), (float)this.gp_tex.width, (float)this.gp_tex.height), this.gp_tex);
+            GUI.DrawTexture(new Rect(640 - this.gp_tex.width / 2, 400 - this.gp_tex.height / 2, this.gp_tex.width, this.gp_tex.height), this.gp_tex);
             if (GUI.Button(new Rect(506f, 420f, 104f, 90f), string.Empty, this.menu_btn))
             {
                 // timeScale carries over between scenes, so it is restored before loading or the

@@ -28,7 +28,7 @@ public class door_move : MonoBehaviour
         this.GetComponent<AudioSource>().Play();
         // This waits in scaled time, so a pause at timeScale zero holds the door open. Repeated
         // opens each run their own timer and close.
-        yield return new WaitForSeconds((float)10);
+        yield return new WaitForSeconds(10);
         this.close();
     }
 
@@ -47,11 +47,10 @@ public class door_move : MonoBehaviour
         {
             // The door turns down to 90 degrees at 45 per second, which takes two seconds from
             // 180. It stops at the first frame at or below 90.
-            if (!(this.transform.localEulerAngles.y <= (float)90))
+            if (!(this.transform.localEulerAngles.y <= 90))
             {
-                float num = this.transform.localEulerAngles.y - Time.deltaTime * (float)45;
                 Vector3 vector = this.transform.localEulerAngles;
-                vector.y = num;
+                vector.y = this.transform.localEulerAngles.y - Time.deltaTime * 45;
                 this.transform.localEulerAngles = vector;
             }
         }
@@ -60,12 +59,11 @@ public class door_move : MonoBehaviour
         {
             // The door closes back up to 180 at the same rate. The open and close flags are never
             // both set.
-            if (!(this.transform.localEulerAngles.y >= (float)180))
+            if (!(this.transform.localEulerAngles.y >= 180))
             {
-                float num0 = this.transform.localEulerAngles.y + Time.deltaTime * (float)45;
-                Vector3 vector1 = this.transform.localEulerAngles;
-                vector1.y = num0;
-                this.transform.localEulerAngles = vector1;
+                Vector3 vector = this.transform.localEulerAngles;
+                vector.y = this.transform.localEulerAngles.y + Time.deltaTime * 45;
+                this.transform.localEulerAngles = vector;
             }
         }
     }

@@ -71,7 +71,7 @@ public class walk : MonoBehaviour
                 this.Stop_Sound();
             }
 
-            this.Invoke("can_call_false", (float)2);
+            this.Invoke("can_call_false", 2);
         }
     }
 

@@ -95,14 +95,12 @@ public class GirlAnim : MonoBehaviour
 				transform.LookAt(insan);
 				// LookAt can tilt her toward the visitor, so x and z are zeroed to leave only the
 				// turn about the vertical axis and keep her upright.
-				int num2 = 0;
 				Vector3 eulerAngles = transform.eulerAngles;
-				float num3 = eulerAngles.x = num2;
-				Vector3 vector2 = transform.eulerAngles = eulerAngles;
-				int num4 = 0;
+				eulerAngles.x = 0;
+				transform.eulerAngles = eulerAngles;
 				Vector3 eulerAngles2 = transform.eulerAngles;
-				float num5 = eulerAngles2.z = num4;
-				Vector3 vector3 = transform.eulerAngles = eulerAngles2;
+				eulerAngles2.z = 0;
+				transform.eulerAngles = eulerAngles2;
 				// The greeting plays once she has been near for over a second. hello_sound clears
 				// en_hello_sound, and only walking away sets it again.
 				if (!(tame1 <= 1f) && en_hello_sound)
@@ -138,10 +136,9 @@ public class GirlAnim : MonoBehaviour
 				// that takes about 1.1 seconds.
 				if (!(transform.localEulerAngles.y <= 2f))
 				{
-					float num6 = transform.localEulerAngles.y - Time.deltaTime * 80f;
 					Vector3 localEulerAngles = transform.localEulerAngles;
-					float num7 = localEulerAngles.y = num6;
-					Vector3 vector4 = transform.localEulerAngles = localEulerAngles;
+					localEulerAngles.y = transform.localEulerAngles.y - Time.deltaTime * 80f;
+					transform.localEulerAngles = localEulerAngles;
 				}
 				else
 				{
@@ -213,14 +210,12 @@ public class GirlAnim : MonoBehaviour
 			GetComponent<AudioSource>().clip = walk;
 			GetComponent<AudioSource>().Stop();
 			transform.LookAt(target);
-			int num = 0;
 			Vector3 eulerAngles = transform.eulerAngles;
-			float num2 = eulerAngles.x = num;
-			Vector3 vector2 = transform.eulerAngles = eulerAngles;
-			int num3 = 0;
+			eulerAngles.x = 0;
+			transform.eulerAngles = eulerAngles;
 			Vector3 eulerAngles2 = transform.eulerAngles;
-			float num4 = eulerAngles2.z = num3;
-			Vector3 vector3 = transform.eulerAngles = eulerAngles2;
+			eulerAngles2.z = 0;
+			transform.eulerAngles = eulerAngles2;
 			// She snaps to a fixed spot at the desk before typing.
 			transform.position = new Vector3(1.32f, 0f, -1.1f);
 			anim.SetInteger("Walk", 2);
@@ -289,14 +284,12 @@ public class GirlAnim : MonoBehaviour
 		anim.SetInteger("Walk", 2);
 		gameObject.SendMessage("Di_Walk");
 		transform.LookAt(cartoon_screen);
-		int num = 0;
 		Vector3 eulerAngles = transform.eulerAngles;
-		float num2 = eulerAngles.x = num;
-		Vector3 vector2 = transform.eulerAngles = eulerAngles;
-		int num3 = 0;
+		eulerAngles.x = 0;
+		transform.eulerAngles = eulerAngles;
 		Vector3 eulerAngles2 = transform.eulerAngles;
-		float num4 = eulerAngles2.z = num3;
-		Vector3 vector3 = transform.eulerAngles = eulerAngles2;
+		eulerAngles2.z = 0;
+		transform.eulerAngles = eulerAngles2;
 		yield return new WaitForSeconds(40f);
 		StartCoroutine(mango());
 	}
