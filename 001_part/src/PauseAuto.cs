@@ -39,9 +39,9 @@ public class PauseAuto : MonoBehaviour
     {
         // The GUI is laid out for 1280x800 and scaled per axis. At 1920x1200 both factors are 1.5;
         // other aspect ratios stretch it.
-        float num = Screen.width / this.native_width;
-        float num0 = Screen.height / this.native_height;
-        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(num, num0, 1));
+        float rx = Screen.width / this.native_width;
+        float ry = Screen.height / this.native_height;
+        GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
         if (this.isgp)
         {
             // The texture is centred on 640,400, the middle of the 1280x800 layout.

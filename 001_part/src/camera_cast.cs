@@ -20,12 +20,12 @@ public class camera_cast : MonoBehaviour
     private bool is_open1 = false;
     private bool is_open2 = false;
     private bool is_open3 = false;
-    private string text;
+    private string language;
     public void Start()
     {
         // Chinese builds report "Chinese", "ChineseSimplified" or "ChineseTraditional". Those show
         // the _ch prompt sprites; every other language shows the default ones.
-        text = Application.systemLanguage.ToString();
+        language = Application.systemLanguage.ToString();
     }
     public void Update()
     {
@@ -50,7 +50,7 @@ public class camera_cast : MonoBehaviour
             // hides it and resets the timer.
             if (Hit.collider.gameObject.name == "DoorD" && !is_open1)
             {
-                if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                     sprate1_ch.SetActive(true);
                 else
                     sprate1.SetActive(true);
@@ -58,7 +58,7 @@ public class camera_cast : MonoBehaviour
                 tame1 += Time.deltaTime;
                 if (tame1 > 1 && !is_open1)
                 {
-                    if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                    if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                         sprate1_ch.SetActive(false);
                     else
                         sprate1.SetActive(false);
@@ -66,12 +66,12 @@ public class camera_cast : MonoBehaviour
                     // close delay.
                     is_open1 = true;
                     Hit.collider.gameObject.SendMessage("open");
-                    StartCoroutine(mango1());
+                    StartCoroutine(reset_open1());
                 }
             }
             else
             {
-                if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                     sprate1_ch.SetActive(false);
                 else
                     sprate1.SetActive(false);
@@ -81,7 +81,7 @@ public class camera_cast : MonoBehaviour
 
             if (Hit.collider.gameObject.name == "Door2" && !is_open2)
             {
-                if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                     sprate2_ch.SetActive(true);
                 else
                     sprate2.SetActive(true);
@@ -89,19 +89,19 @@ public class camera_cast : MonoBehaviour
                 tame2 += Time.deltaTime;
                 if (tame2 > 1 && !is_open2)
                 {
-                    if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                    if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                         sprate2_ch.SetActive(false);
                     else
                         sprate2.SetActive(false);
 
                     is_open2 = true;
                     Hit.collider.gameObject.SendMessage("open");
-                    StartCoroutine(mango2());
+                    StartCoroutine(reset_open2());
                 }
             }
             else
             {
-                if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                     sprate2_ch.SetActive(false);
                 else
                     sprate2.SetActive(false);
@@ -111,7 +111,7 @@ public class camera_cast : MonoBehaviour
 
             if (Hit.collider.gameObject.name == "Door3" && !is_open3)
             {
-                if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                     sprate3_ch.SetActive(true);
                 else
                     sprate3.SetActive(true);
@@ -119,19 +119,19 @@ public class camera_cast : MonoBehaviour
                 tame3 += Time.deltaTime;
                 if (tame3 > 1 && !is_open3)
                 {
-                    if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                    if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                         sprate3_ch.SetActive(false);
                     else
                         sprate3.SetActive(false);
 
                     is_open3 = true;
                     Hit.collider.gameObject.SendMessage("open");
-                    StartCoroutine(mango3());
+                    StartCoroutine(reset_open3());
                 }
             }
             else
             {
-                if (text.Equals("Chinese") || text.Equals("ChineseSimplified") || text.Equals("ChineseTraditional"))
+                if (language.Equals("Chinese") || language.Equals("ChineseSimplified") || language.Equals("ChineseTraditional"))
                     sprate3_ch.SetActive(false);
                 else
                     sprate3.SetActive(false);
@@ -152,20 +152,20 @@ public class camera_cast : MonoBehaviour
         }
     }
     /// <summary>
-    /// Re-enables gaze opening of door 1 ten seconds after it opened. mango2 and mango3 do the same
-    /// for doors 2 and 3.
+    /// Re-enables gaze opening of door 1 ten seconds after it opened. reset_open2 and reset_open3 do
+    /// the same for doors 2 and 3.
     /// </summary>
-    public System.Collections.IEnumerator mango1()
+    public System.Collections.IEnumerator reset_open1()
     {
         yield return new WaitForSeconds(10);
         is_open1 = false;
     }
-    public System.Collections.IEnumerator mango2()
+    public System.Collections.IEnumerator reset_open2()
     {
         yield return new WaitForSeconds(10);
         is_open2 = false;
     }
-    public System.Collections.IEnumerator mango3()
+    public System.Collections.IEnumerator reset_open3()
     {
         yield return new WaitForSeconds(10);
         is_open3 = false;

@@ -23,9 +23,9 @@ public class walk : MonoBehaviour
 
     public AudioClip sound;
 
-    private string text;
+    private string language;
 
-    private bool aiwen;
+    private bool walking;
 
     private bool can_call;
 
@@ -42,10 +42,10 @@ public class walk : MonoBehaviour
 
     public virtual void Start()
     {
-        this.text = Application.systemLanguage.ToString();
+        this.language = Application.systemLanguage.ToString();
         // Any Chinese system language selects the _CH indicator textures. The same test is
         // repeated in Play_Sound and Stop_Sound.
-        if (this.text.Equals("Chinese") || this.text == "ChineseSimplified" || this.text == "ChineseTraditional")
+        if (this.language.Equals("Chinese") || this.language == "ChineseSimplified" || this.language == "ChineseTraditional")
         {
             this.mat.mainTexture = this.red_CH;
         }
@@ -62,7 +62,7 @@ public class walk : MonoBehaviour
         if (!this.can_call)
         {
             this.can_call = true;
-            if (!this.aiwen)
+            if (!this.walking)
             {
                 this.Play_Sound();
             }
@@ -77,7 +77,7 @@ public class walk : MonoBehaviour
 
     public virtual void Play_Sound()
     {
-        if (this.text.Equals("Chinese") || this.text == "ChineseSimplified" || this.text == "ChineseTraditional")
+        if (this.language.Equals("Chinese") || this.language == "ChineseSimplified" || this.language == "ChineseTraditional")
         {
             this.mat.mainTexture = this.green_CH;
         }
@@ -86,14 +86,14 @@ public class walk : MonoBehaviour
             this.mat.mainTexture = this.green;
         }
 
-        this.aiwen = true;
+        this.walking = true;
         this.GetComponent<AudioSource>().clip = this.sound;
         this.GetComponent<AudioSource>().Play();
     }
 
     public virtual void Stop_Sound()
     {
-        if (this.text.Equals("Chinese") || this.text == "ChineseSimplified" || this.text == "ChineseTraditional")
+        if (this.language.Equals("Chinese") || this.language == "ChineseSimplified" || this.language == "ChineseTraditional")
         {
             this.mat.mainTexture = this.red_CH;
         }
@@ -102,7 +102,7 @@ public class walk : MonoBehaviour
             this.mat.mainTexture = this.red;
         }
 
-        this.aiwen = false;
+        this.walking = false;
         this.GetComponent<AudioSource>().clip = this.sound;
         this.GetComponent<AudioSource>().Stop();
     }
@@ -114,7 +114,7 @@ public class walk : MonoBehaviour
 
     public virtual void Update()
     {
-        if (this.aiwen)
+        if (this.walking)
         {
             // The walker follows the first child's forward direction flattened to the ground,
             // without normalising. Looking 60 degrees down gives cos 60, half speed, and straight

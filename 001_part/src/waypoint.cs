@@ -12,7 +12,7 @@ public class waypoint : MonoBehaviour
     int point = 0;
     int i = 0;
     public bool loop = false;
-    bool aiwen = false;
+    bool stopped = false;
     Transform[] waypoint_transform;
     public void Awake()
     {
@@ -24,7 +24,7 @@ public class waypoint : MonoBehaviour
     }
     public void Update()
     {
-        if (!aiwen)
+        if (!stopped)
         {
             // Distance on the x/z plane only, so a height difference never blocks reaching a
             // point.
@@ -41,7 +41,7 @@ public class waypoint : MonoBehaviour
                 if (point == waypoint_parent.transform.GetChildCount() - 1)
                 {
                     if (loop == false)
-                        aiwen = true;
+                        stopped = true;
                     else
                         point = 0;
                 }

@@ -72,10 +72,10 @@ public class GirlAnim : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = Vector3.Distance(transform.position, insan.transform.position);
+		float distance = Vector3.Distance(transform.position, insan.transform.position);
 		// Near means within 1.1 units, and leaving takes more than 1.15. The gap keeps her from
 		// flipping between greeting and walking at the edge.
-		if (!(num >= 1.1f))
+		if (!(distance >= 1.1f))
 		{
 			// The walk clip stops while she stands; the take clip plays out.
 			if (GetComponent<AudioSource>().clip != take)
@@ -116,10 +116,10 @@ public class GirlAnim : MonoBehaviour
 				}
 			}
 		}
-		else if (!(num <= 1.15f) && en_walk)
+		else if (!(distance <= 1.15f) && en_walk)
 		{
 			// en_walk is cleared so the walk restarts once per departure, not on every frame.
-			StartCoroutine(mango());
+			StartCoroutine(walk_again());
 			en_walk = false;
 			en_hello_sound = true;
 			en_take = false;
@@ -150,7 +150,7 @@ public class GirlAnim : MonoBehaviour
 				// Sit becomes 2, so this check fails from then on unless Sit is set back to 0.
 				anim.SetInteger("Sit", 2);
 				chair.SendMessage("En_Move");
-				StartCoroutine(mango());
+				StartCoroutine(walk_again());
 			}
 		}
 	}
@@ -172,7 +172,7 @@ public class GirlAnim : MonoBehaviour
 		tame2 = 0f;
 	}
 
-	public virtual IEnumerator mango()
+	public virtual IEnumerator walk_again()
 	{
 		yield return new WaitForSeconds(1f);
 		anim.SetInteger("Idle", 1);
@@ -190,7 +190,7 @@ public class GirlAnim : MonoBehaviour
 		yield return new WaitForSeconds(5f);
 	}
 
-	public virtual IEnumerator mango2()
+	public virtual IEnumerator think_yawn()
 	{
 		anim.SetInteger("Walk", 2);
 		gameObject.SendMessage("Di_Walk");
@@ -200,7 +200,7 @@ public class GirlAnim : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 		anim.SetInteger("Yawn", 2);
 		think.SendMessage("Sound_Di");
-		StartCoroutine(mango());
+		StartCoroutine(walk_again());
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
@@ -220,26 +220,26 @@ public class GirlAnim : MonoBehaviour
 			transform.position = new Vector3(1.32f, 0f, -1.1f);
 			anim.SetInteger("Walk", 2);
 			gameObject.SendMessage("Di_Walk");
-			StartCoroutine(aam());
+			StartCoroutine(desk_typing());
 		}
 		else if (other.gameObject.GetComponent<Collider>().tag == "Think")
 		{
 			GetComponent<AudioSource>().clip = walk;
 			GetComponent<AudioSource>().Stop();
-			StartCoroutine(mango2());
+			StartCoroutine(think_yawn());
 		}
 		else if (other.gameObject.GetComponent<Collider>().tag == "Cartoons")
 		{
 			GetComponent<AudioSource>().clip = walk;
 			GetComponent<AudioSource>().Stop();
-			StartCoroutine(mango4());
+			StartCoroutine(watch_cartoons());
 		}
 	}
 
 	/// <summary>
 	/// The desk sequence lasts about 43 seconds before walking resumes.
 	/// </summary>
-	public virtual IEnumerator aam()
+	public virtual IEnumerator desk_typing()
 	{
 		yield return new WaitForSeconds(0.5f);
 		bedchair.SendMessage("Bed_ChairForward");
@@ -252,7 +252,7 @@ public class GirlAnim : MonoBehaviour
 		bedchair.SendMessage("Bed_ChairBackward");
 		anim.SetInteger("Typing", 3);
 		yield return new WaitForSeconds(0.5f);
-		StartCoroutine(mango());
+		StartCoroutine(walk_again());
 	}
 
 	public virtual void Start_Sound()
@@ -279,7 +279,7 @@ public class GirlAnim : MonoBehaviour
 		en_man = true;
 	}
 
-	public virtual IEnumerator mango4()
+	public virtual IEnumerator watch_cartoons()
 	{
 		anim.SetInteger("Walk", 2);
 		gameObject.SendMessage("Di_Walk");
@@ -291,7 +291,7 @@ public class GirlAnim : MonoBehaviour
 		eulerAngles2.z = 0;
 		transform.eulerAngles = eulerAngles2;
 		yield return new WaitForSeconds(40f);
-		StartCoroutine(mango());
+		StartCoroutine(walk_again());
 	}
 
 }
