@@ -34,7 +34,7 @@ public class menu : MonoBehaviour
         // or it loads anyway once waqt passes 10.
         if (loding)
         {
-            if (GUI.Button(new Rect(0, 0, 1280, 800), string.Empty, loading_))
+            if (GUI.Button(new Rect(0, 0, native_width, native_height), string.Empty, loading_))
                 Application.LoadLevel("Dino_Jungle_patch3");
 
             waqt += Time.deltaTime;

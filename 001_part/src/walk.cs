@@ -35,8 +35,8 @@ public class walk : MonoBehaviour
 
     public virtual void Awake()
     {
-        // A value of -1 keeps the screen awake, so a hands-free walk never dims the display.
-        Screen.sleepTimeout = -1;
+        // The screen stays awake, so a hands-free walk never dims the display.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         this.mat.mainTexture = this.red;
     }
 

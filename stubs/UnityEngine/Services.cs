@@ -18,6 +18,11 @@ namespace UnityEngine
         public static int width = 1280, height = 800, sleepTimeout = -2;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public enum KeyCode { Escape = 27 }
 
     public class Gyroscope
